@@ -420,16 +420,16 @@ public class CreateSingleModel
                 string format = "###.#######";
                 switch (Blockchain)
                 {
-                    case Blockchain.Stellar:
+                    case Enums.Blockchain.Stellar:
                         format += " XLM";
                         break;
-                    case Blockchain.Ethereum:
+                    case Enums.Blockchain.Ethereum:
                         format += " ETH";
                         break;
-                    case Blockchain.Polygon:
+                    case Enums.Blockchain.Polygon:
                         format += " MATIC";
                         break;
-                    case Blockchain.BuyersChoice:
+                    case Enums.Blockchain.BuyersChoice:
                         // BuyersChoice prices are shown in dollars, and the prefix goes in front
                         // of the number instead of after it.
                         format = "US$" + format;
@@ -538,10 +538,10 @@ public class CreateSingleModel
                 // This general positive check always applies to fixed prices. The per-chain rules
                 // below add higher minimums for each blockchain.
                 RuleFor(a => a.FixedPrice).NotNull().GreaterThan(0).When(a => a.IsSaleFixedPrice == true).WithMessage($"Enter a valid price");
-                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(5).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Blockchain.BuyersChoice).WithMessage("Must be 5 or greater");
-                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(5).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Blockchain.Stellar).WithMessage("Must be 5 or greater");
-                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(0.005m).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Blockchain.Ethereum).WithMessage("Must be 0.005 or greater");
-                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(10).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Blockchain.Polygon).WithMessage("Must be 10 or greater");
+                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(5).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Enums.Blockchain.BuyersChoice).WithMessage("Must be 5 or greater");
+                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(5).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Enums.Blockchain.Stellar).WithMessage("Must be 5 or greater");
+                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(0.005m).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Enums.Blockchain.Ethereum).WithMessage("Must be 0.005 or greater");
+                RuleFor(a => a.FixedPrice).NotNull().GreaterThanOrEqualTo(10).When(a => a.IsSaleFixedPrice == true && a.Blockchain == Enums.Blockchain.Polygon).WithMessage("Must be 10 or greater");
                 RuleFor(a => a.OfferReservePrice).NotNull().GreaterThan(0).When(a => a.IsSaleOffers == true).WithMessage($"Enter a valid price");
                 RuleFor(a => a.DurationStart).NotNull().When(a => a.IsSpecifyListingDates).WithMessage($"Duration is required");
                 RuleFor(a => a.DurationEnd).NotNull().When(a => a.IsSpecifyListingDates).WithMessage($"Duration is required");
