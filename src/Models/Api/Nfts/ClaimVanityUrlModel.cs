@@ -52,7 +52,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
                 this.RuleFor(a => a.Username)
                     .NotNull().WithMessage("Username is required")
                     .Must(StringProcessor.IsValidUsername).WithMessage("Username can only contain letters, numbers and hyphens. Cannot begin with a number and cannot end nor begin with a hyphen or space.")
-                    .MaximumLength(18).WithMessage("Maximum length of 28 characters");
+                    .MaximumLength(18).WithMessage("Maximum length of 18 characters");
 
                 // Availability must be confirmed true only once an address can be built; null (not
                 // yet checked) fails just like false.

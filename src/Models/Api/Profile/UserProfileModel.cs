@@ -20,7 +20,7 @@ public class UserProfileModel
             RuleFor(a => a.Username)
                 .NotNull().WithMessage("Username is required")
                 .Must(StringProcessor.IsValidUsername).WithMessage("Username can only contain letters, numbers and hyphens. Cannot begin with a number and cannot end nor begin with a hyphen or space.")
-                .MaximumLength(18).WithMessage("Maximum length of 28 characters");
+                .MaximumLength(18).WithMessage("Maximum length of 18 characters");
 
             // Blank is allowed; any other value must parse as an absolute URI, which also admits
             // schemes other than http and https.
