@@ -42,6 +42,8 @@ public class AccountTests
         Assert.True(validator.Validate(valid).IsValid);
         Assert.Equal(new[] { ("Website", "Please enter a valid http or https url"), ("IsUrlAvailable", "Url must be available for use") },
             result.Errors.Select(e => (e.PropertyName, e.ErrorMessage)));
+        valid.Website = "ftp://example.com/ann";
+        Assert.Equal("Please enter a valid http or https url", Assert.Single(validator.Validate(valid).Errors).ErrorMessage);
     }
 
     [Theory]

@@ -57,6 +57,9 @@ public class MarketPageTests
         Assert.True(item.IsCanBurnNft);
         Assert.True(item.IsShowEllipse);
         Assert.True(item.IsSingleOwner);
+
+        item.Description = "Cats & dogs\n<3";
+        Assert.Equal(("Cats &amp; dogs<br/>&lt;3", "Cats &amp; dogs<br/>&lt;3"), (item.DescriptionHtml, item.DescriptionFirstPartHtml));
     }
 
     [Fact]
@@ -123,6 +126,12 @@ public class MarketPageTests
 
         Assert.Equal("Short<br/>bio", collection.OwnerDescriptionHtml);
         Assert.Equal(string.Empty, user.DescriptionSocial);
+
+        collection.Description = "Cats & dogs\n<3";
+        collection.OwnerDescription = "Fish & chips <3";
+
+        Assert.Equal("Cats &amp; dogs<br/>&lt;3", collection.DescriptionHtml);
+        Assert.Equal("Fish &amp; chips &lt;3", collection.OwnerDescriptionHtml);
     }
 
     [Theory]

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.Json.Serialization;
 
 namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
@@ -37,7 +38,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
         }
 
         /// <summary>
-        /// Newlines become &lt;br/&gt; for HTML output; other characters pass through unchanged.
+        /// The description HTML-encoded, with newlines as &lt;br/&gt;.
         /// </summary>
         [JsonPropertyName("deschtml")]
         public string DescriptionHtml
@@ -47,7 +48,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
                 var desc = string.Empty;
                 if (!string.IsNullOrWhiteSpace(this.Description))
                 {
-                    desc = this.Description.Replace("\n", "<br/>");
+                    desc = WebUtility.HtmlEncode(this.Description).Replace("\n", "<br/>");
                 }
 
                 return desc;
@@ -119,7 +120,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
 
         /// <summary>
         /// Owner bio for HTML: over 160 characters it is cut to 160 and "..." is added, so the
-        /// result is at most 163 characters before the &lt;br/&gt; swap.
+        /// result is at most 163 characters before it is HTML-encoded and the &lt;br/&gt; swap.
         /// </summary>
         [JsonPropertyName("odeschtml")]
         public string OwnerDescriptionHtml
@@ -141,7 +142,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
                         {
                             ownerDescription = this.OwnerDescription.Substring(0, maxChars) + "...";
                         }
-                        ownerDescriptionHtml = ownerDescription.Replace("\n", "<br/>");
+                        ownerDescriptionHtml = WebUtility.HtmlEncode(ownerDescription).Replace("\n", "<br/>");
                     }
                 }
 

@@ -1,4 +1,5 @@
 using NFTMarket.Customer.Web.Shared.Enums;
+using System.Net;
 using System.Text.Json.Serialization;
 
 namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
@@ -45,7 +46,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
                 var desc = string.Empty;
                 if (!string.IsNullOrWhiteSpace(this.Description))
                 {
-                    desc = this.Description.Replace("\n", "<br/>");
+                    desc = WebUtility.HtmlEncode(this.Description).Replace("\n", "<br/>");
                 }
 
                 return desc;
@@ -77,7 +78,8 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
         }
 
         /// <summary>
-        /// Same preview with newlines as &lt;br/&gt;; empty when the preview is null or whitespace.
+        /// Same preview HTML-encoded, with newlines as &lt;br/&gt;; empty when the preview is null or
+        /// whitespace.
         /// </summary>
         [JsonIgnore]
         public string DescriptionFirstPartHtml
@@ -87,7 +89,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
                 var desc = string.Empty;
                 if (!string.IsNullOrWhiteSpace(this.DescriptionFirstPart))
                 {
-                    desc = this.DescriptionFirstPart.Replace("\n", "<br/>");
+                    desc = WebUtility.HtmlEncode(this.DescriptionFirstPart).Replace("\n", "<br/>");
                 }
 
                 return desc;

@@ -22,12 +22,12 @@ public class UserProfileModel
                 .Must(StringProcessor.IsValidUsername).WithMessage("Username can only contain letters, numbers and hyphens. Cannot begin with a number and cannot end nor begin with a hyphen or space.")
                 .MaximumLength(18).WithMessage("Maximum length of 18 characters");
 
-            // Blank is allowed; any other value must parse as an absolute URI, which also admits
-            // schemes other than http and https.
+            // Blank is allowed; any other value must parse as an absolute http or https URI.
             RuleFor(a => a.Website)
                 .Must(a =>
                 {
-                    var parts = Uri.TryCreate(a, UriKind.Absolute, out var outUri);
+                    var parts = Uri.TryCreate(a, UriKind.Absolute, out var outUri)
+                        && (outUri.Scheme == Uri.UriSchemeHttp || outUri.Scheme == Uri.UriSchemeHttps);
                     return parts;
                 })
                 .When(a => string.IsNullOrWhiteSpace(a.Website) == false)
