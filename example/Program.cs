@@ -1,6 +1,5 @@
 // Plays the mint page: reads a CreateSingleModel from its JSON wire form, runs the model's own
 // validators and prints the listing's computed amounts.
-using System.Globalization;
 using System.Text.Json;
 using FluentValidation;
 using NFTMarket.Customer.Web.Shared.Models.Create;
@@ -10,9 +9,6 @@ if (args.Length == 0 || !File.Exists(args[0]))
     Console.WriteLine("usage: dotnet run --project example -- <mint.json>");
     return 1;
 }
-
-// The listing's Duration text is read in English month names and AM/PM.
-CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 
 var model = JsonSerializer.Deserialize<CreateSingleModel>(File.ReadAllText(args[0]))!;
 

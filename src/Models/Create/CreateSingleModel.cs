@@ -320,7 +320,7 @@ public class CreateSingleModel
                 // The text is rebuilt from the two dates on every read, so setting DurationStart
                 // or DurationEnd directly changes what gets serialized under "dates".
                 if(DurationEnd is not null && DurationStart is not null)
-                    _duration = DurationStart.Value.ToString(DateFormatFromClient) + " - " + DurationEnd.Value.ToString(DateFormatFromClient);
+                    _duration = DurationStart.Value.ToString(DateFormatFromClient, CultureInfo.InvariantCulture) + " - " + DurationEnd.Value.ToString(DateFormatFromClient, CultureInfo.InvariantCulture);
                 else
                     _duration = string.Empty;
 
