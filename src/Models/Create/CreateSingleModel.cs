@@ -344,10 +344,9 @@ public class CreateSingleModel
                     return;
                 }
 
-                // The first part becomes DurationStart and the second becomes DurationEnd,
-                // whatever the local names say.
-                var max = dates[0];
-                var min = dates[1];
+                // The first part becomes DurationStart and the second becomes DurationEnd.
+                var start = dates[0];
+                var end = dates[1];
                 var culture = CultureInfo.InvariantCulture;
                 try
                 {
@@ -355,13 +354,13 @@ public class CreateSingleModel
 
                     // Parsing uses the invariant culture, so month abbreviations and AM/PM must be
                     // in English. The result is treated as local time.
-                    if (DateTime.TryParseExact(max, DateFormatFromClient, culture, DateTimeStyles.AssumeLocal, out DateTime maxDate))
-                        DurationStart = maxDate;
+                    if (DateTime.TryParseExact(start, DateFormatFromClient, culture, DateTimeStyles.AssumeLocal, out DateTime startDate))
+                        DurationStart = startDate;
                     else
                         allGood = false;
 
-                    if (DateTime.TryParseExact(min, DateFormatFromClient, culture, DateTimeStyles.AssumeLocal, out DateTime minDate))
-                        DurationEnd = minDate;
+                    if (DateTime.TryParseExact(end, DateFormatFromClient, culture, DateTimeStyles.AssumeLocal, out DateTime endDate))
+                        DurationEnd = endDate;
                     else
                         allGood = false;
 
