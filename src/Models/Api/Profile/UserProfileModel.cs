@@ -24,12 +24,8 @@ public class UserProfileModel
 
             // Blank is allowed; any other value must parse as an absolute http or https URI.
             RuleFor(a => a.Website)
-                .Must(a =>
-                {
-                    var parts = Uri.TryCreate(a, UriKind.Absolute, out var outUri)
-                        && (outUri.Scheme == Uri.UriSchemeHttp || outUri.Scheme == Uri.UriSchemeHttps);
-                    return parts;
-                })
+                .Must(a => Uri.TryCreate(a, UriKind.Absolute, out var outUri)
+                    && (outUri.Scheme == Uri.UriSchemeHttp || outUri.Scheme == Uri.UriSchemeHttps))
                 .When(a => string.IsNullOrWhiteSpace(a.Website) == false)
                 .WithMessage("Please enter a valid http or https url");
 
