@@ -66,7 +66,7 @@ namespace NFTMarket.Customer.Web.Shared.Models.Api.Nfts
                 int maxLengthBeforeCollapse = 190;
                 if (!string.IsNullOrWhiteSpace(this.Description) && this.Description.Length > maxLengthBeforeCollapse)
                 {
-                    desc = this.Description.Substring(0, 190);
+                    desc = this.Description.Substring(0, maxLengthBeforeCollapse);
                 }
                 else
                 {
