@@ -57,9 +57,9 @@ namespace NFTMarket.Customer.Web.Shared.Extensions
             {
                 foreach (var attribute in targetProperty.GetCustomAttributes(true))
                 {
-                    if (attribute is JsonPropertyNameAttribute)
+                    if (attribute is JsonPropertyNameAttribute nameAttribute)
                     {
-                        jsonProperty = (attribute as JsonPropertyNameAttribute).Name;
+                        jsonProperty = nameAttribute.Name;
                         break;
                     }
                 }
